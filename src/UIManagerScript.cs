@@ -147,8 +147,7 @@ public class UIManagerScript : MonoBehaviour {
         {
 			//Change visibility of gameobjects
 			helpButton.SetActive(false);
-			// Relies on the start button still being active; Find returns null once it is hidden.
-			GameObject.Find ("Button").SetActive(false);
+			startButton.SetActive(false);
 			introscreenObject.SetActive(true);
 			next.SetActive(true);
 			GameObject.Find ("Next").SetActive(true);

@@ -66,6 +66,18 @@ public class GameTests
 	}
 
 	[Fact]
+	public void AWithHelpOpenStartsTheIntro()
+	{
+		Open("TitleScreen");
+		Do("click Button (1)");
+		Assert.Contains("IntroScreens (0, 0) x1 Intro fireball a=1", Program.Do("1 A Button"));
+		Assert.Null(Find("Button"));
+		Assert.Null(Find("Button (1)"));
+		Do("1", "1 A Button", "1", "1 A Button", "1", "1 A Button", "1", "1 A Button");
+		Assert.Equal("Gameplay", Scene);
+	}
+
+	[Fact]
 	public void UnreadableLinesAreReportedAndSkipped()
 	{
 		Open("TitleScreen");
