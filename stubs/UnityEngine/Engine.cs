@@ -78,13 +78,14 @@ namespace UnityEngine
 		// Moves bodies by their velocity and tells both objects when two circles begin to overlap
 		static void Physics()
 		{
-			foreach (var g in Active().ToList())
+			var active = Active().ToList();
+			foreach (var g in active)
 			{
 				var body = g.GetComponent<Rigidbody2D>();
 				if (body != null)
 					g.transform.position += body.velocity * Time.deltaTime;
 			}
-			var colliders = Active().SelectMany(g => g.components.OfType<CircleCollider2D>()).ToList();
+			var colliders = active.SelectMany(g => g.components.OfType<CircleCollider2D>()).ToList();
 			var now = new HashSet<(CircleCollider2D, CircleCollider2D)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
