@@ -59,6 +59,7 @@ public class HeroController : MonoBehaviour
 		// Starts with 3 charges regardless of maxDashCharges; regeneration only tops up to
 		// maxDashCharges.
 		dashCharges = 3;
+		dashRegenTimer = dashRegenTime;
         isDead = false;
 	}
 
@@ -155,9 +156,11 @@ public class HeroController : MonoBehaviour
 		}
 
         //Count the dash cooldown and restore charges
-		dashRegenTimer -= Time.deltaTime;
-		// Only one charge returns per dashRegenTime; the timer keeps falling below zero while
-		// charges are full, so the next spent charge comes back on the next frame.
+		// Only one charge returns per dashRegenTime; the timer runs only while a charge is spent.
+		if (dashCharges < maxDashCharges)
+			dashRegenTimer -= Time.deltaTime;
+		else
+			dashRegenTimer = dashRegenTime;
 		if (dashRegenTimer <= 0f && dashCharges < maxDashCharges)
 		{
 			dashCharges += 1;
