@@ -59,7 +59,6 @@ public class HeroController : MonoBehaviour
 		// Starts with 3 charges regardless of maxDashCharges; regeneration only tops up to
 		// maxDashCharges.
 		dashCharges = 3;
-		dashRegenTimer = dashRegenTime;
         isDead = false;
 	}
 
@@ -156,11 +155,8 @@ public class HeroController : MonoBehaviour
 		}
 
         //Count the dash cooldown and restore charges
-		// Only one charge returns per dashRegenTime; the timer runs only while a charge is spent.
-		if (dashCharges < maxDashCharges)
-			dashRegenTimer -= Time.deltaTime;
-		else
-			dashRegenTimer = dashRegenTime;
+		dashRegenTimer -= Time.deltaTime;
+		// Only one charge returns per dashRegenTime, counted from the dash that spends a full set.
 		if (dashRegenTimer <= 0f && dashCharges < maxDashCharges)
 		{
 			dashCharges += 1;
@@ -239,6 +235,7 @@ public class HeroController : MonoBehaviour
             AudioController.dashAudio.Play();
 			anim.SetTrigger("dashing");
 			isDashing = true;
+			if (dashCharges >= maxDashCharges) dashRegenTimer = dashRegenTime;
 			dashCharges -= 1;
 			dashActiveTimer = dashActiveTime;
 		}
