@@ -112,7 +112,7 @@ public class HeroController : MonoBehaviour
 		{
 			coalFieldIndicate.Fire();
             //Freeze the hero when the skill is used
-            rigidbody2d.velocity = new Vector2(0, 0);
+            rigidbody2d.velocity = Vector2.zero;
 			anim.SetFloat("inputV", 0);
 			anim.SetFloat("inputH", 0);
 		}
@@ -137,12 +137,12 @@ public class HeroController : MonoBehaviour
 			else if (Input.GetButton("X Button"))
 			{
 				coalFieldIndicate.Fire();
-                rigidbody2d.velocity = new Vector2(0, 0);
+                rigidbody2d.velocity = Vector2.zero;
 			}
 			else if (Input.GetButton("B Button"))
 			{
 				meteoriteIndicate.Fire(movementInput.normalized);
-				rigidbody2d.velocity = new Vector2(0, 0);
+				rigidbody2d.velocity = Vector2.zero;
 			}
 			else if (Input.GetAxisRaw("Left trigger") > 0.25f)
 			{
